@@ -28,7 +28,7 @@ public class ButtonSceneManager : MonoBehaviour {
         }
         
         //iterate into our array and enable the buttons
-        for (int i=0;i<allLevels.Length-1;i++)
+        for (int i=0;i<allLevels.Length;i++)
         {
             // Button names must parse as zero-based integers. Button n unlocks when n+1 is at most
             // the saved openedLevel, so openedLevel 3 opens buttons "0" to "2".

@@ -32,9 +32,7 @@ public class UM_AdExample : MonoBehaviour {
 	void HandleOnInterstitialClosed ()
 	{
 		Debug.Log("Interstitial Ad was closed");
-		// Each handler detaches itself, so only the first load result and the first close reach
-		// this component.
-		UM_AdManager.OnInterstitialClosed -= HandleOnInterstitialClosed;
+		// This handler stays attached, so each close asks for the next interstitial.
         // A closed interstitial is used up, so the flag is cleared and the next one requested.
         isLoadInt = false;
         loadAd();

@@ -41,11 +41,7 @@ public class UM_BillingExample : MonoBehaviour {
 
 	void OnConnectFinished(UM_BillingConnectionResult result) {
 	}
-	/// <summary>
-	/// This handler removes itself, so only the first purchase result is passed to listeners.
-	/// </summary>
 	void OnPurchaseFlowFinishedAction(UM_PurchaseResult result) {
-		UM_InAppPurchaseManager.OnPurchaseFlowFinishedAction -= OnPurchaseFlowFinishedAction;
 		
 		if(result.isSuccess) {
 			// At least one listener must have been added through addDelegate before a purchase

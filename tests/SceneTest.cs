@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The engine's and the plugin's state is static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts from cleared PlayerPrefs and objects of its own, reads what the scripts log,
+// and destroys its objects at its end as the engine does when a scene unloads.
+public abstract class SceneTest : IDisposable
+{
+    protected readonly StringWriter log = new StringWriter();
+    readonly List<GameObject> objects = new List<GameObject>();
+
+    protected SceneTest()
+    {
+        PlayerPrefs.DeleteAll();
+        Time.timeScale = 1;
+        Console.SetOut(log);
+        // Billing components of earlier tests stay subscribed to the store's static events.
+        foreach (var handlers in typeof(UM_InAppPurchaseManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            handlers.SetValue(null, null);
+        UM_InAppPurchaseManager.instance = new UM_InAppPurchaseManager();
+    }
+
+    protected GameObject Make(string name)
+    {
+        var gameObject = new GameObject(name);
+        objects.Add(gameObject);
+        return gameObject;
+    }
+
+    // The persistent object as the example builds it, started.
+    protected GlobalGameController Controller()
+    {
+        var persistent = Make("GameController");
+        persistent.AddComponent<UM_BillingExample>();
+        var game = persistent.AddComponent<GlobalGameController>();
+        persistent.AddComponent<UM_AdExample>();
+        persistent.SendMessage("Start");
+        return game;
+    }
+
+    public void Dispose() => objects.ForEach(UnityEngine.Object.Destroy);
+}
