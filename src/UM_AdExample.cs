@@ -32,7 +32,8 @@ public class UM_AdExample : MonoBehaviour {
 	void HandleOnInterstitialClosed ()
 	{
 		Debug.Log("Interstitial Ad was closed");
-		// This handler stays attached, so each close asks for the next interstitial.
+		// The load handlers detach themselves, so only the first load result reaches this component;
+		// this one stays attached, so each close asks for the next interstitial.
         // A closed interstitial is used up, so the flag is cleared and the next one requested.
         isLoadInt = false;
         loadAd();
