@@ -63,4 +63,9 @@ public class UM_BillingExample : MonoBehaviour {
 		}
 	}
 
+	void OnDestroy() {
+		UM_InAppPurchaseManager.OnPurchaseFlowFinishedAction -= OnPurchaseFlowFinishedAction;
+		UM_InAppPurchaseManager.OnBillingConnectFinishedAction -= OnConnectFinished;
+	}
+
 }

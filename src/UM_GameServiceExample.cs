@@ -34,4 +34,8 @@ public class UM_GameServiceExample : MonoBehaviour {
 	private void OnPlayerConnected() {
 		showLeaderboards();
 	}
+
+	void OnDestroy() {
+		UM_GameServiceManager.OnPlayerConnected -= OnPlayerConnected;
+	}
 }

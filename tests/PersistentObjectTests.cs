@@ -22,6 +22,8 @@ public class PersistentObjectTests : SceneTest
     {
         var game = Controller();
         Assert.True(Controller() == null && PersistentSingleton<GlobalGameController>.Instance == game);
+        // The copy's billing component, which no controller listens to, must not answer the store.
+        game.GetComponent<UM_BillingExample>().buyIt("g1");
     }
 
     [Fact]

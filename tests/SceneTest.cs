@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -20,9 +19,6 @@ public abstract class SceneTest : IDisposable
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
         Console.SetOut(log);
-        // Billing components of earlier tests stay subscribed to the store's static events.
-        foreach (var handlers in typeof(UM_InAppPurchaseManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-            handlers.SetValue(null, null);
         UM_InAppPurchaseManager.instance = new UM_InAppPurchaseManager();
     }
 

@@ -19,8 +19,8 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
+            if (obj is GameObject gameObject) { gameObject.SendMessage("OnDestroy"); gameObject.components.ForEach(c => c.destroyed = true); }
             obj.destroyed = true;
-            if (obj is GameObject gameObject) gameObject.components.ForEach(c => c.destroyed = true);
         }
 
         // The stand-in never unloads a scene.
