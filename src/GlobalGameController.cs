@@ -9,7 +9,7 @@ public class GlobalGameController : PersistentSingleton<GlobalGameController>
     {
         setGameStateVariables();
         // The UM_BillingExample component must sit on the singleton's own object.
-        PersistentSingleton<GlobalGameController>.Instance.GetComponent<UM_BillingExample>().myMultiDelegate += new UM_BillingExample.MultiDelegate(purchaseResult);
+        Instance.GetComponent<UM_BillingExample>().myMultiDelegate += purchaseResult;
     }
 
     //setter method for game state variables
@@ -107,17 +107,17 @@ public class GlobalGameController : PersistentSingleton<GlobalGameController>
 		// Product g1 credits 1000 gems, g2 5000 and g3 10000, and "ads" turns ads off.
 		if(string.Compare(productId, "g1")==0) {
 			//consumbale success, add gems to the player
-			PersistentSingleton<GlobalGameController>.Instance.addToGems(1000);
+			Instance.addToGems(1000);
 		}
 
 		if(string.Compare(productId, "g2")==0) {
 			//consumbale success, add gems to the player
-			PersistentSingleton<GlobalGameController>.Instance.addToGems(5000);
+			Instance.addToGems(5000);
 		}
 
 		if(string.Compare(productId, "g3")==0) {
 			//consumbale success, add gems to the player
-			PersistentSingleton<GlobalGameController>.Instance.addToGems(10000);
+			Instance.addToGems(10000);
 		}
 
 		if(string.Compare(productId, "ads")==0) {

@@ -64,7 +64,7 @@ public class UM_AdExample : MonoBehaviour {
 	{
 		// Only showing checks whether ads are enabled; loading always runs, so an ad may be cached
 		// while ads are off.
-		if (PersistentSingleton<GlobalGameController>.Instance.areAdsEnabled ()) {
+		if (GlobalGameController.Instance.areAdsEnabled ()) {
             UM_AdManager.ShowInterstitialAd ();
 
         }

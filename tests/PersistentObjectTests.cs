@@ -21,7 +21,7 @@ public class PersistentObjectTests : SceneTest
     public void ASecondControllerDestroysItsObjectAndTheFirstLivesOn()
     {
         var game = Controller();
-        Assert.True(Controller() == null && PersistentSingleton<GlobalGameController>.Instance == game);
+        Assert.True(Controller() == null && GlobalGameController.Instance == game);
         // The copy's billing component, which no controller listens to, must not answer the store.
         game.GetComponent<UM_BillingExample>().buyIt("g1");
     }
