@@ -11,20 +11,20 @@ public class ButtonSceneManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         //Initilzing the PlayerPrefs
-        int parValue = 1;
+        int openedLevel = 1;
 
         //checking whether the PLayerPrefs is called born
         if (PlayerPrefs.HasKey("openedLevel"))
         {
             //we already created it so we just need to get its value
 
-            parValue = PlayerPrefs.GetInt("openedLevel");
+            openedLevel = PlayerPrefs.GetInt("openedLevel");
         }
         else
         {
             //No PlayerPrefs is created so we need to do that and set value to equal to one beacuse level one will be always available
             PlayerPrefs.SetInt("openedLevel",1);
-            parValue = 1;
+            openedLevel = 1;
         }
         
         //iterate into our array and enable the buttons
@@ -32,12 +32,12 @@ public class ButtonSceneManager : MonoBehaviour {
         {
             // Button names must parse as zero-based integers. Button n unlocks when n+1 is at most
             // the saved openedLevel, so openedLevel 3 opens buttons "0" to "2".
-            if (int.Parse(allLevels[i].name)+1<=parValue)
+            if (int.Parse(allLevels[i].name)+1<=openedLevel)
             {
                 allLevels[i].interactable = true;
                 // Only the newest unlocked level flashes. This compares the array index, not the
                 // name, so the array order must match the button names.
-                if (parValue-1==i)
+                if (openedLevel-1==i)
                 {
                     allLevels[i].GetComponent<LevelButton>().startFlash();
                 }
